@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PluginsInitialization : MonoBehaviour
+{
+	public static bool isRemoveAds;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// VehicleInput only holds a reference to it.
+public class SteeringWheel : MonoBehaviour
+{
+}
