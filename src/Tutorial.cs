@@ -12,7 +12,8 @@ public class Tutorial : MonoBehaviour {
 	int gear_mode;
 	int sequence;
 	void Start () {
-		
+		// 1 is forward, -1 reverse; GearMode only negates it.
+		gear_mode = 1;
 	}
 
 	void EnableButton ()
