@@ -39,13 +39,17 @@ namespace UnityEngine
 		/// </summary>
 		public static float Angle (Vector3 from, Vector3 to)
 		{
-			double lengths = Math.Sqrt ((double)(from.x * from.x + from.y * from.y + from.z * from.z) * (to.x * to.x + to.y * to.y + to.z * to.z));
+			double lengths = Math.Sqrt (Dot (from, from) * Dot (to, to));
 			if (lengths < 1e-15)
 			{
 				return 0;
 			}
-			double cos = (from.x * to.x + from.y * to.y + from.z * to.z) / lengths;
-			return (float)(Math.Acos (Math.Clamp (cos, -1, 1)) * 180 / Math.PI);
+			return (float)(Math.Acos (Math.Clamp (Dot (from, to) / lengths, -1, 1)) * 180 / Math.PI);
+		}
+
+		static double Dot (Vector3 a, Vector3 b)
+		{
+			return (double)a.x * b.x + (double)a.y * b.y + (double)a.z * b.z;
 		}
 	}
 
