@@ -11,14 +11,14 @@ public class TimeSystem : MonoBehaviour
 	int mode_time;
 	float[] required_time = new float[3];
 	float[] reward_time = new float[3];
-	float x = 90f;
+	float next_reward_time = 90f;
 	void Start () {
 		manager = GetComponent <GameManager>();
 		// reward_time becomes 90, 60 and 30 seconds; required_time is 300, 240 and 180.
 		for (int i = 0; i < 3; i++) 
 		{
-			reward_time [i] = x;
-			x -= 30f;
+			reward_time [i] = next_reward_time;
+			next_reward_time -= 30f;
 		}
 		required_time [0] = 300f;
 		required_time [1] = 240f;
