@@ -52,7 +52,7 @@ public class TimeSystem : MonoBehaviour
 			float seconds = time  % 60;
 			int roundDownSeconds = (int)seconds;
 			timeFormat = string.Format("{0:00}:{1:00}", roundDownMinutes, roundDownSeconds);
-			timer.text = string.Empty + timeFormat;
+			timer.text = timeFormat;
 			// Clearing check makes the timeout run once. Level 0 shows panel 2, and other levels
 			// offer a rewarded video.
 			if (time <= 0) 
