@@ -24,17 +24,17 @@ public class TutorialCollision : MonoBehaviour
 	{
 		if (this.name == "First" && other.tag == "Police Bus") 
 		{
-			tutorial.TutorailSequence (2);
+			tutorial.TutorialSequence (2);
 			Destroy (this.gameObject);
 		}
 		if (this.name == "Five" && other.tag == "Police Bus") 
 		{
-			tutorial.TutorailSequence (4);
+			tutorial.TutorialSequence (4);
 			Destroy (this.gameObject);
 		}
 		if ((this.name == "Fourth" || this.name == "Sixth" || this.name == "Seven" ||  this.name == "Eight")  && other.tag == "Police Bus") 
 		{
-			tutorial.TutorailSequence (5);
+			tutorial.TutorialSequence (5);
 			Destroy (this.gameObject);
 		}
 
@@ -46,14 +46,14 @@ public class TutorialCollision : MonoBehaviour
 		if (this.name == "Second" && other.tag == "Police Bus" && vc.speed < 1 && vc.speed > -1) 
 		{
 			check = true;
-			tutorial.TutorailSequence (3);
+			tutorial.TutorialSequence (3);
 			Destroy (this.gameObject);
 		}
 		if (this.name == "Third" || this.name == "Fourth" || this.name == "Sixth" || this.name == "Seven"|| this.name == "Eight") 
 		{
 			if (other.tag == "Police Bus" && vc.speed < 1 && vc.speed > -1) {
 				check = true;
-				tutorial.TutorailSequence (5);
+				tutorial.TutorialSequence (5);
 				Destroy (this.gameObject);
 			}
 		}

@@ -17,7 +17,7 @@ public class TutorialHandling : MonoBehaviour
 		{
 			vehicle_controller = GameObject.FindGameObjectWithTag ("Player").GetComponent<EVP.VehicleController> ();
 			tutorial.SetActive (true);
-			TutorailSequence (1);
+			TutorialSequence (1);
 		} else 
 		{
 			tutorial.SetActive (false);
@@ -29,7 +29,7 @@ public class TutorialHandling : MonoBehaviour
 	/// Shows only step index (1-5), dims the background and pauses the bus. index must stay within
 	/// 1-5 because is_active has five entries.
 	/// </summary>
-	public void TutorailSequence (int index)
+	public void TutorialSequence (int index)
 	{
 		for (int i = 1; i < 6; i++) 
 		{

@@ -39,7 +39,7 @@ public class TutorialTests
 		EVP.RigidbodyPause pause = level.bus.GetComponent<EVP.RigidbodyPause> ();
 		Assert.Equal ("1", Shown (handling));
 		Assert.True (pause.pause);
-		handling.TutorailSequence (3);
+		handling.TutorialSequence (3);
 		Assert.Equal ("3", Shown (handling));
 		handling.Setting ();
 		Assert.False (pause.pause);
